@@ -1,0 +1,7 @@
+using System;
+
+namespace Hide_and_Scare
+{
+    enum state { Load, Title, Play, SDG, Splash, Highscores, Help, Controls }
+    enum scare_type { Normal, Owned, Double, Fart };
+}
