@@ -11,6 +11,7 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using Microsoft.Xna.Framework.Storage;
+using TEMPLATE;
 
 namespace Hide_and_Scare
 {
@@ -57,7 +58,7 @@ namespace Hide_and_Scare
         SoundBank MySoundBank; //Holds the cues for playing sounds from our sound bank
         Cue Music; //Holds the cues for playing background music
 
-        mirovia MIROVIA = new mirovia(); //An object we can use to store and control information about our cover gallery
+        MoveZoomState MIROVIA = new MoveZoomState(); //An object we can use to store and control information about our cover gallery
 
         highscore Highscore = new highscore(false); //An object we can use to store and control information about our highscores
         int Load_Wait = 3; //Lets us delay for a bit before loading the game
@@ -1347,6 +1348,16 @@ namespace Hide_and_Scare
                     if (player.Volume == 0) spriteBatch.Draw(image_volume0, new Vector2(1280 / 2 - videoTexture.Width / 2 + image_control_a.Width / 2 + 5, 720 / 2 - videoTexture.Height / 2), null, Color.White, 0, new Vector2(0, image_volume0.Height / 2), 1, SpriteEffects.None, 0);
                     else spriteBatch.Draw(image_volume1, new Vector2(1280 / 2 - videoTexture.Width / 2 + image_control_a.Width / 2 + 5, 720 / 2 - videoTexture.Height / 2), null, Color.White, 0, new Vector2(0, image_volume1.Height / 2), 1, SpriteEffects.None, 0);
                 }
+            }
+        }
+
+        void Highscores_Init() //Builds the score text and the name scale of each highscore row
+        {
+            for (int a = 0; a < Highscore.Score.Length; a++)
+            {
+                Highscore.Display[a] = Highscore.Score[a].Score1.ToString(); //The score text for this row
+                Highscore.Scale[a] = 0.75f; //Draw the name at the same size as the rest of the row
+                if (Font.MeasureString(Highscore.Score[a].Name).X * 0.75f > 400) Highscore.Scale[a] = 400 / Font.MeasureString(Highscore.Score[a].Name).X; //Shrink a long name so it fits left of the score column
             }
         }
 
