@@ -41,7 +41,7 @@ namespace HideandScare.Tests
         {
             Game1 = game;
             Guide.SimulateTrialMode = true;
-            typeof(Guide).GetField("Box", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null); //No message box left open by the last game
+            BoxField.SetValue(null, null); //No message box left open by the last game
             game.IsFixedTimeStep = false; //Frames as fast as they draw: the game counts frames, not time
             Get<GraphicsDeviceManager>("graphics").SynchronizeWithVerticalRetrace = false;
             game.Components.Add(this);
@@ -50,6 +50,9 @@ namespace HideandScare.Tests
             SDL_JoystickSetVirtualAxis(Pad, (int)Axis.LT, short.MinValue); //A trigger's axis runs from -32768 (up) to 32767 (fully pulled)
             SDL_JoystickSetVirtualAxis(Pad, (int)Axis.RT, short.MinValue);
         }
+
+        static readonly FieldInfo BoxField = typeof(Guide).GetField("Box", BindingFlags.NonPublic | BindingFlags.Static);
+        public static object Box => BoxField.GetValue(null); //The Guide's open message box
 
         public T Get<T>(string field) => (T)Field(field).GetValue(Game1);
         public void Set(string field, object value) => Field(field).SetValue(Game1, value);

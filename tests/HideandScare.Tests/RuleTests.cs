@@ -24,14 +24,13 @@ namespace HideandScare.Tests
         public void Quit_box_Keep_Playing_and_B_both_resume_play_and_up_wraps_to_the_last_button()
         {
             var h = new Harness();
-            object Box() => typeof(Guide).GetField("Box", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
             h.ToPlay().Tap(Btn.Back).Until(() => Guide.IsVisible).Tap(Btn.A).Until(() => !h.Get<bool>("Pause")).Wait(20).Do(() =>
             {
                 Assert.Equal("Play", h.State);
                 Assert.False(h.Get<bool>("Guide_Paused"));
             }).Tap(Btn.Back).Until(() => Guide.IsVisible).Tap(Btn.B).Until(() => !h.Get<bool>("Pause")).Wait(20)
              .Do(() => Assert.Equal("Play", h.State))
-             .Tap(Btn.Back).Until(() => Guide.IsVisible).Tap(Btn.Up).Do(() => Assert.Equal(1, h.Of(Box(), "Focus")))
+             .Tap(Btn.Back).Until(() => Guide.IsVisible).Tap(Btn.Up).Do(() => Assert.Equal(1, h.Of(Harness.Box, "Focus")))
              .Tap(Btn.A).To("Title").Run();
             Assert.True(h.Finished);
         }
