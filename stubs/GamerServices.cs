@@ -78,6 +78,7 @@ namespace Microsoft.Xna.Framework.GamerServices
         SpriteFont Font; //The game's font
         Texture2D White; //A white pixel for the panel
         bool Ready; //Sets to true once no answering button is held, so the press that opened the box does not answer it
+        bool? Chosen; //A (true) or B (false) once pressed to answer; the box answers when it is released, so the game does not take the press too
 
         public GamerServicesComponent(Game game) : base(game) { }
 
@@ -98,13 +99,15 @@ namespace Microsoft.Xna.Framework.GamerServices
             bool b = pad.Buttons.B == ButtonState.Pressed;
             bool up = pad.DPad.Up == ButtonState.Pressed || pad.ThumbSticks.Left.Y > 0.5f;
             bool down = pad.DPad.Down == ButtonState.Pressed || pad.ThumbSticks.Left.Y < -0.5f;
-            if (Ready)
+            if (Chosen != null && !a && !b)
             {
-                if (a || b)
-                {
-                    Guide.Box = null; //Closes the box
-                    box.Answer.SetResult(a ? box.Focus : (int?)null);
-                }
+                Guide.Box = null; //Closes the box
+                box.Answer.SetResult(Chosen == true ? box.Focus : (int?)null);
+                Chosen = null;
+            }
+            else if (Ready)
+            {
+                if (a || b) Chosen = a; //Answers once the button is released
                 else if (up) box.Focus = (box.Focus + box.Buttons.Count - 1) % box.Buttons.Count; //Moves up a button, wrapping
                 else if (down) box.Focus = (box.Focus + 1) % box.Buttons.Count; //Moves down a button, wrapping
             }

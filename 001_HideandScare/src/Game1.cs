@@ -1424,7 +1424,7 @@ namespace Hide_and_Scare
                 {
                     try
                     {
-                        if (Gamer.SignedInGamers[(PlayerIndex)Primary_Pad] == null) Highscore.Keyboard_Result = Guide.BeginShowKeyboardInput((PlayerIndex)Primary_Pad, "NEW HIGHSCORE!", "Enter Name", "Player " + Primary_Pad.ToString(), null, null);
+                        if (Gamer.SignedInGamers[(PlayerIndex)Primary_Pad] == null) Highscore.Keyboard_Result = Guide.BeginShowKeyboardInput((PlayerIndex)Primary_Pad, "NEW HIGHSCORE!", "Enter Name", "Player " + (Primary_Pad + 1).ToString(), null, null);
                         else Highscore.Keyboard_Result = Guide.BeginShowKeyboardInput((PlayerIndex)Primary_Pad, "NEW HIGHSCORE!", "Enter Name", Gamer.SignedInGamers[(PlayerIndex)Primary_Pad].Gamertag, null, null);
                     }
                     catch
@@ -1440,7 +1440,7 @@ namespace Hide_and_Scare
 
                         if (str == null)
                         {
-                            if (Gamer.SignedInGamers[(PlayerIndex)Primary_Pad] == null) str = "Player " + Primary_Pad.ToString();
+                            if (Gamer.SignedInGamers[(PlayerIndex)Primary_Pad] == null) str = "Player " + (Primary_Pad + 1).ToString();
                             else str = Gamer.SignedInGamers[(PlayerIndex)Primary_Pad].Gamertag;
                         }
 
@@ -1609,7 +1609,7 @@ namespace Hide_and_Scare
                 {
                     try
                     {
-                        Error.Result = Guide.BeginShowMessageBox(Error.Player, Error.Title, Error.Text, Error.Buttons, 0, MessageBoxIcon.Alert, null, null); //Draws our error message
+                        Error.Result = Guide.BeginShowMessageBox(Error.Player, Error.Title, Error.Text, Error.Buttons, 0, Error.Alert, null, null); //Draws our error message
                         Error.Requested = false; //Turns off the request because it is now in progress
                     }
                     catch
@@ -1692,6 +1692,7 @@ namespace Hide_and_Scare
                     if (Storage_Container.FileExists(filename) == false) //If no file exists, then make a new one and call it a day
                     {
                         Stream newfile = Storage_Container.CreateFile(filename); //Make our new file
+                        newfile.Close(); //Closes our new file so the save that follows can replace it
                         Create_Set(); //Set all of our default values
                         SaveGameRequested = 30; //Request a save
                         Storage_Container.Dispose(); //Gets rid of the container as we don't need it any more

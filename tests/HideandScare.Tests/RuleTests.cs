@@ -28,6 +28,7 @@ namespace HideandScare.Tests
             {
                 Assert.Equal("Play", h.State);
                 Assert.False(h.Get<bool>("Guide_Paused"));
+                Assert.Equal(1f, h.Of(h.Get<object>("player"), "Volume")); //The A that answered the box is not taken by the pause screen too
             }).Tap(Btn.Back).Until(() => Guide.IsVisible).Tap(Btn.B).Until(() => !h.Get<bool>("Pause")).Wait(20)
              .Do(() => Assert.Equal("Play", h.State))
              .Tap(Btn.Back).Until(() => Guide.IsVisible).Tap(Btn.Up).Do(() => Assert.Equal(1, h.Of(Harness.Box, "Focus")))
