@@ -295,7 +295,7 @@ namespace Hide_and_Scare
             }
 
             FadeScreen();
-            if (Fade > 0) spriteBatch.Draw(image_box, new Rectangle(0, 0, 1280, 720), new Color(0, 0, 0) * MathHelper.Lerp(0, 1, (float)Fade / (float)Fade_Speed)); //Draws our fade screen
+            if (Fade > 0) spriteBatch.Draw(image_box, new Rectangle(0, 0, 1280, 720), new Color(0, 0, 0) * MathHelper.Lerp(0, 1, (float)Fade / Fade_Speed)); //Draws our fade screen
 
             spriteBatch.End();
 
@@ -783,7 +783,7 @@ namespace Hide_and_Scare
         {
             MIROVIA.Image = (image_covers.Length/2); //Set the default image to be the middle image
             MIROVIA.Width = 1152 / image_covers.Length; //Set how much space is available for each slide
-            MIROVIA.Scale = (float)MIROVIA.Width / 1280; //Compute the scale of each slide
+            MIROVIA.Scale = MIROVIA.Width / 1280; //Compute the scale of each slide
         }
 
         void MIROVIA_Nav()
@@ -797,7 +797,7 @@ namespace Hide_and_Scare
             if (MIROVIA.Move_Duration > 0)
             {
                 MIROVIA.Move_Duration -= Math.Abs(MIROVIA.Move_Speed); //If we are currently flipping through the images, then countdown to movement being finished
-                MIROVIA.Move_Amount += (int)MIROVIA.Move_Speed; //Proceed with animating our movement
+                MIROVIA.Move_Amount += MIROVIA.Move_Speed; //Proceed with animating our movement
 
                 if (MIROVIA.Move_Duration == 0) //WHen we are done moving to the next image, then we need to figure what the new image is
                 {
@@ -818,7 +818,7 @@ namespace Hide_and_Scare
 
             if (Control.DPad.Left == ButtonState.Pressed) //If dpad left is pressed, move left
             {
-                if (MIROVIA.Zoom_Timer == (float)0 && MIROVIA.Move_Duration == 0) //Can't move while we are zoomed or moving
+                if (MIROVIA.Zoom_Timer == 0 && MIROVIA.Move_Duration == 0) //Can't move while we are zoomed or moving
                 {
                     MIROVIA.Move_Duration = MIROVIA.Duration_Max; //Trigger the move cycle
                     MIROVIA.Move_Speed = MIROVIA.Speed_Dpad; //Set the speed of our movement to dpad fast
@@ -829,7 +829,7 @@ namespace Hide_and_Scare
 
             else if (Control.DPad.Right == ButtonState.Pressed) //If dpad right is pressed, move right
             {
-                if (MIROVIA.Zoom_Timer == (float)0 && MIROVIA.Move_Duration == 0) //Can't move while we are zoomed or moving
+                if (MIROVIA.Zoom_Timer == 0 && MIROVIA.Move_Duration == 0) //Can't move while we are zoomed or moving
                 {
                     MIROVIA.Move_Duration = MIROVIA.Duration_Max; //Trigger the move cycle
                     MIROVIA.Move_Speed = -MIROVIA.Speed_Dpad; //Set the speed of our movement to dpad fast
@@ -840,7 +840,7 @@ namespace Hide_and_Scare
 
             else if (Control.ThumbSticks.Left.X != 0) //If left stick is pressed left or right, move accordingly
             {
-                if (MIROVIA.Zoom_Timer == (float)0 && MIROVIA.Move_Duration == 0) //Can't move while we are zoomed or moving
+                if (MIROVIA.Zoom_Timer == 0 && MIROVIA.Move_Duration == 0) //Can't move while we are zoomed or moving
                 {
                     if (Control.ThumbSticks.Left.X < 0)
                     {
@@ -864,7 +864,7 @@ namespace Hide_and_Scare
                 if (Back_Pressed == false)
                 {
                     if (MIROVIA.Move_Duration == 0 && MIROVIA.Is_Zoomed == true) MIROVIA.Is_Zoomed = false; //If we are not in the process of moving and we are currently zoomed, then turn off the zoom
-                    else if (MIROVIA.Zoom_Timer == (float)0) FadeTo(state.Title); //Takes us back to the title screen
+                    else if (MIROVIA.Zoom_Timer == 0) FadeTo(state.Title); //Takes us back to the title screen
                     MySoundBank.PlayCue("click"); //Play the menu click sound                
 
                     Back_Pressed = true;
@@ -892,7 +892,7 @@ namespace Hide_and_Scare
                 if (MIROVIA.B_Pressed == false)
                 {
                     if (MIROVIA.Move_Duration == 0 && MIROVIA.Is_Zoomed == true) MIROVIA.Is_Zoomed = false; //If we are not in the process of moving and we are currently zoomed, then turn off the zoom
-                    else if (MIROVIA.Zoom_Timer == (float)0) FadeTo(state.Title); //Takes us back to the title screen
+                    else if (MIROVIA.Zoom_Timer == 0) FadeTo(state.Title); //Takes us back to the title screen
                     MySoundBank.PlayCue("click"); //Play the menu click sound                
 
                     MIROVIA.B_Pressed = true;
@@ -905,7 +905,7 @@ namespace Hide_and_Scare
             }
             else //If MIROVIA is set to unzoom, then we need to fade the backgrounds too
             {
-                if (MIROVIA.Zoom_Timer > (float)0) MIROVIA.Zoom_Timer--; //Decrements down to 0
+                if (MIROVIA.Zoom_Timer > 0) MIROVIA.Zoom_Timer--; //Decrements down to 0
             }
         }
 
@@ -927,11 +927,11 @@ namespace Hide_and_Scare
                 if (MIROVIA.Move_Duration > 0) //If we are moving, the slide scales while we are moving
                 {
                     //Scale the center image UP to full size during going from big to small
-                    if (a == MIROVIA.Image) spriteBatch.Draw(image_covers[a], new Vector2(1280 / 2 + a * MIROVIA.Duration_Max - MIROVIA.Image * MIROVIA.Duration_Max + MIROVIA.Move_Amount, y), null, Color.White, 0, new Vector2(image_covers[a].Width / 2, image_covers[a].Height / 2), MathHelper.Lerp(0.25f - 0.0001f * Math.Abs(1280 / 2 + a * MIROVIA.Duration_Max - MIROVIA.Image * MIROVIA.Duration_Max + MIROVIA.Move_Amount - 1280/2), 0.3f, (float)MIROVIA.Move_Duration / (float)(MIROVIA.Duration_Max)), SpriteEffects.None, 0);
+                    if (a == MIROVIA.Image) spriteBatch.Draw(image_covers[a], new Vector2(1280 / 2 + a * MIROVIA.Duration_Max - MIROVIA.Image * MIROVIA.Duration_Max + MIROVIA.Move_Amount, y), null, Color.White, 0, new Vector2(image_covers[a].Width / 2, image_covers[a].Height / 2), MathHelper.Lerp(0.25f - 0.0001f * Math.Abs(1280 / 2 + a * MIROVIA.Duration_Max - MIROVIA.Image * MIROVIA.Duration_Max + MIROVIA.Move_Amount - 1280/2), 0.3f, (float)MIROVIA.Move_Duration / MIROVIA.Duration_Max), SpriteEffects.None, 0);
 
                     //Scale the down image into being big while it is moving towards its target position
-                    else if (MIROVIA.Move_Amount < 0 && a == MIROVIA.Image + 1) spriteBatch.Draw(image_covers[a], new Vector2(1280 / 2 + a * MIROVIA.Duration_Max - MIROVIA.Image * MIROVIA.Duration_Max + MIROVIA.Move_Amount, y), null, Color.White, 0, new Vector2(image_covers[a].Width / 2, image_covers[a].Height / 2), MathHelper.Lerp(0.3f, 0.25f - 0.0001f * Math.Abs(1280 / 2 + a * MIROVIA.Duration_Max - MIROVIA.Image * MIROVIA.Duration_Max + MIROVIA.Move_Amount - 1280/2), (float)MIROVIA.Move_Duration / (float)(MIROVIA.Duration_Max)), SpriteEffects.None, 0); 
-                    else if (MIROVIA.Move_Amount > 0 && a == MIROVIA.Image - 1) spriteBatch.Draw(image_covers[a], new Vector2(1280 / 2 + a * MIROVIA.Duration_Max - MIROVIA.Image * MIROVIA.Duration_Max + MIROVIA.Move_Amount, y), null, Color.White, 0, new Vector2(image_covers[a].Width / 2, image_covers[a].Height / 2), MathHelper.Lerp(0.3f, 0.25f - 0.0001f * Math.Abs(1280 / 2 + a * MIROVIA.Duration_Max - MIROVIA.Image * MIROVIA.Duration_Max + MIROVIA.Move_Amount - 1280/2), (float)MIROVIA.Move_Duration / (float)(MIROVIA.Duration_Max)), SpriteEffects.None, 0); 
+                    else if (MIROVIA.Move_Amount < 0 && a == MIROVIA.Image + 1) spriteBatch.Draw(image_covers[a], new Vector2(1280 / 2 + a * MIROVIA.Duration_Max - MIROVIA.Image * MIROVIA.Duration_Max + MIROVIA.Move_Amount, y), null, Color.White, 0, new Vector2(image_covers[a].Width / 2, image_covers[a].Height / 2), MathHelper.Lerp(0.3f, 0.25f - 0.0001f * Math.Abs(1280 / 2 + a * MIROVIA.Duration_Max - MIROVIA.Image * MIROVIA.Duration_Max + MIROVIA.Move_Amount - 1280/2), (float)MIROVIA.Move_Duration / MIROVIA.Duration_Max), SpriteEffects.None, 0); 
+                    else if (MIROVIA.Move_Amount > 0 && a == MIROVIA.Image - 1) spriteBatch.Draw(image_covers[a], new Vector2(1280 / 2 + a * MIROVIA.Duration_Max - MIROVIA.Image * MIROVIA.Duration_Max + MIROVIA.Move_Amount, y), null, Color.White, 0, new Vector2(image_covers[a].Width / 2, image_covers[a].Height / 2), MathHelper.Lerp(0.3f, 0.25f - 0.0001f * Math.Abs(1280 / 2 + a * MIROVIA.Duration_Max - MIROVIA.Image * MIROVIA.Duration_Max + MIROVIA.Move_Amount - 1280/2), (float)MIROVIA.Move_Duration / MIROVIA.Duration_Max), SpriteEffects.None, 0); 
 
                     //images that are not actively moving are displayed normally
                     else spriteBatch.Draw(image_covers[a], new Vector2(1280 / 2 + a * MIROVIA.Duration_Max - MIROVIA.Image * MIROVIA.Duration_Max + MIROVIA.Move_Amount, y), null, Color.White, 0, new Vector2(image_covers[a].Width / 2, image_covers[a].Height / 2), 0.25f - 0.0001f * Math.Abs(1280/2 + a * MIROVIA.Duration_Max - MIROVIA.Image * MIROVIA.Duration_Max + MIROVIA.Move_Amount - 1280/2), SpriteEffects.None, 0);
@@ -951,7 +951,7 @@ namespace Hide_and_Scare
                 if (a < 0) a = image_covers.Length - 1;
                 if (a > image_covers.Length - 1) a = 0;
 
-                spriteBatch.Draw(image_covers[a], new Vector2(1280 / 2 + a * MIROVIA.Duration_Max - MIROVIA.Image * MIROVIA.Duration_Max + MIROVIA.Move_Amount, y), null, Color.White, 0, new Vector2(image_covers[a].Width / 2, image_covers[a].Height / 2), MathHelper.Lerp(0.3f, 0.25f - 0.0001f * Math.Abs(1280 / 2 + a * MIROVIA.Duration_Max - MIROVIA.Image * MIROVIA.Duration_Max + MIROVIA.Move_Amount - 1280/2), (float)MIROVIA.Move_Duration / (float)(MIROVIA.Duration_Max)), SpriteEffects.None, 0);
+                spriteBatch.Draw(image_covers[a], new Vector2(1280 / 2 + a * MIROVIA.Duration_Max - MIROVIA.Image * MIROVIA.Duration_Max + MIROVIA.Move_Amount, y), null, Color.White, 0, new Vector2(image_covers[a].Width / 2, image_covers[a].Height / 2), MathHelper.Lerp(0.3f, 0.25f - 0.0001f * Math.Abs(1280 / 2 + a * MIROVIA.Duration_Max - MIROVIA.Image * MIROVIA.Duration_Max + MIROVIA.Move_Amount - 1280/2), (float)MIROVIA.Move_Duration / MIROVIA.Duration_Max), SpriteEffects.None, 0);
             }
             
             //Draw a small strip of all of our game covers
@@ -967,7 +967,7 @@ namespace Hide_and_Scare
             spriteBatch.DrawString(Font, "BACK", new Vector2(128+image_control_back.Width+5, 648-image_control_back.Height/2+2), Color.White, 0, new Vector2(0, Font.MeasureString("0").Y / 2), 0.75f, SpriteEffects.None, 0); //Draws the text for the back button
 
             //If we are in zoom mode, then we need to draw our zoomed image on top of the list and fade it as well
-            if (MIROVIA.Zoom_Timer > (float)0) spriteBatch.Draw(image_covers[MIROVIA.Image], Vector2.Lerp(new Vector2(1280 / 2, 300), new Vector2(1280 / 2, 360), MIROVIA.Zoom_Timer / MIROVIA.Zoom_Timer_Max), null, Color.White, 0, new Vector2(image_covers[MIROVIA.Image].Width / 2, image_covers[MIROVIA.Image].Height / 2), MathHelper.Lerp(0.3f, 1f, MIROVIA.Zoom_Timer / MIROVIA.Zoom_Timer_Max), SpriteEffects.None, 0); //Draws our current cover image in the center of our display
+            if (MIROVIA.Zoom_Timer > 0) spriteBatch.Draw(image_covers[MIROVIA.Image], Vector2.Lerp(new Vector2(1280 / 2, 300), new Vector2(1280 / 2, 360), MIROVIA.Zoom_Timer / MIROVIA.Zoom_Timer_Max), null, Color.White, 0, new Vector2(image_covers[MIROVIA.Image].Width / 2, image_covers[MIROVIA.Image].Height / 2), MathHelper.Lerp(0.3f, 1f, MIROVIA.Zoom_Timer / MIROVIA.Zoom_Timer_Max), SpriteEffects.None, 0); //Draws our current cover image in the center of our display
         }
 
         Texture2D image_contrast;
@@ -1033,8 +1033,8 @@ namespace Hide_and_Scare
              {
                  if (Control.Buttons.LeftShoulder == ButtonState.Released) LB_Pressed = false; //Reset the left bumper type check for this gamepad so that we must release it before using it again
                  if (Control.Buttons.RightShoulder == ButtonState.Released) RB_Pressed = false; //Reset the right bumper type check for this gamepad so that we must release it before using it again
-                 if (Control.Triggers.Left == (float)0) LT_Pressed = false; //Reset the left trigger type check for this gamepad so that we must release it before using it again
-                 if (Control.Triggers.Right == (float)0) RT_Pressed = false; //Reset the right trigger type check for this gamepad so that we must release it before using it again
+                 if (Control.Triggers.Left == 0) LT_Pressed = false; //Reset the left trigger type check for this gamepad so that we must release it before using it again
+                 if (Control.Triggers.Right == 0) RT_Pressed = false; //Reset the right trigger type check for this gamepad so that we must release it before using it again
                  if (Control.Buttons.A == ButtonState.Released) A_Pressed = false; //Reset the A type check for this gamepad
                  if (Control.Buttons.B == ButtonState.Released) B_Pressed = false; //Reset the B type check for this gamepad
                  if (Control.Buttons.X == ButtonState.Released) X_Pressed = false; //Reset the X type check for this gamepad
@@ -1075,7 +1075,7 @@ namespace Hide_and_Scare
                      }
                  }
 
-                 else if (Control.Triggers.Left > (float)0) //Player pressed left trigger to play or pause the whisper
+                 else if (Control.Triggers.Left > 0) //Player pressed left trigger to play or pause the whisper
                  {
                      if (Guide.IsTrialMode == false)
                      {
@@ -1098,7 +1098,7 @@ namespace Hide_and_Scare
                      }
                  }
 
-                 else if (Control.Triggers.Right > (float)0) //Player pressed right trigger to play a beep
+                 else if (Control.Triggers.Right > 0) //Player pressed right trigger to play a beep
                  {
                      if (Guide.IsTrialMode == false)
                      {
