@@ -495,13 +495,11 @@ namespace Hide_and_Scare
         {
             if (Press_Start == true) //If press start has not finished or the title menu has not been selected, then we only check for start button presses and reset information
             {
-                int a = 0;
-                if (GamePad.GetState((PlayerIndex)0).Buttons.Back == ButtonState.Released && GamePad.GetState((PlayerIndex)1).Buttons.Back == ButtonState.Released && GamePad.GetState((PlayerIndex)2).Buttons.Back == ButtonState.Released && GamePad.GetState((PlayerIndex)3).Buttons.Back == ButtonState.Released) a = 1;
-                if (a == 1) Back_Pressed = false;
+                if (GamePad.GetState(PlayerIndex.One).Buttons.Back == ButtonState.Released && GamePad.GetState(PlayerIndex.Two).Buttons.Back == ButtonState.Released && GamePad.GetState(PlayerIndex.Three).Buttons.Back == ButtonState.Released && GamePad.GetState(PlayerIndex.Four).Buttons.Back == ButtonState.Released) Back_Pressed = false;
 
                 if (Back_Pressed == false)
                 {
-                    for (a = 0; a < 4; a++) //Look for either player to press start
+                    for (int a = 0; a < 4; a++) //Look for either player to press start
                     {
                         Control = GamePad.GetState((PlayerIndex)a);
 
