@@ -168,7 +168,7 @@ namespace Hide_and_Scare
         Cue Title_Music; //The cue for playing our title screen music
         Texture2D image_lock; //Let's us indicate when a menu item is locked in trial mode
 
-        static Comparison<score> c = (score s1, score s2) => { return s2.Score1.CompareTo(s1.Score1); }; //Allows us to sort lists of scores from highest to lowest
+        static Comparison<score> Highscore_Comparison = (score s1, score s2) => { return s2.Score1.CompareTo(s1.Score1); }; //Allows us to sort lists of scores from highest to lowest
         
         public Game1()
         {
@@ -1455,7 +1455,7 @@ namespace Hide_and_Scare
                             {
                                 temp_Score.Add(Highscore.Score[a]);
                             }
-                            temp_Score.Sort(c); //Utilizes our static highscore comparison function above to sort our list of highscores for us quickly and easily
+                            temp_Score.Sort(Highscore_Comparison); //Utilizes our static highscore comparison function above to sort our list of highscores for us quickly and easily
 
                             for (int a = 0; a < Highscore.Score.Length; a++)
                             {
