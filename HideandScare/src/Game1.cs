@@ -267,7 +267,7 @@ namespace Hide_and_Scare
             //While in "load" mode, we simply display the loading message and do nothing else
             if (State == state.Load) 
             {
-                spriteBatch.Draw(image_upsell, new Vector2(0, 0), Color.White); //Draws our cover image
+                spriteBatch.Draw(image_upsell, Vector2.Zero, Color.White); //Draws our cover image
                 spriteBatch.DrawString(Font, "LOADING", new Vector2(1280 / 2, 720 - 235), Color.White, 0, new Vector2(Font.MeasureString("LOADING").X / 2, Font.MeasureString("0").Y / 2), 0.75f, SpriteEffects.None, 0); //Draws our menu text
             } 
 
@@ -295,7 +295,7 @@ namespace Hide_and_Scare
             }
 
             FadeScreen();
-            if (Fade > 0) spriteBatch.Draw(image_box, new Rectangle(0, 0, 1280, 720), new Color(0, 0, 0) * MathHelper.Lerp(0, 1, (float)Fade / Fade_Speed)); //Draws our fade screen
+            if (Fade > 0) spriteBatch.Draw(image_box, new Rectangle(0, 0, 1280, 720), Color.Black * MathHelper.Lerp(0, 1, (float)Fade / Fade_Speed)); //Draws our fade screen
 
             spriteBatch.End();
 
@@ -374,7 +374,7 @@ namespace Hide_and_Scare
             }
 
             //Position the guide notifications at the bottom center
-            Guide.NotificationPosition = Microsoft.Xna.Framework.GamerServices.NotificationPosition.BottomCenter;
+            Guide.NotificationPosition = NotificationPosition.BottomCenter;
         }
 
         void Init_Title()
@@ -913,7 +913,7 @@ namespace Hide_and_Scare
             int cover_arrow_y = 154;
             int a;
 
-            spriteBatch.Draw(image_mirovia_back, Vector2.Zero, new Color(255, 255, 255, 255)); //Draws our background
+            spriteBatch.Draw(image_mirovia_back, Vector2.Zero, Color.White); //Draws our background
             spriteBatch.Draw(image_mirovia_coin, new Vector2(1280 / 2, 467), null, Color.White, MathHelper.ToRadians(Coin), new Vector2(image_mirovia_coin.Width / 2, image_mirovia_coin.Height / 2), 1, SpriteEffects.None, 0); //Draws our spinning coin image
             spriteBatch.Draw(image_mirovia_logo, new Vector2(1280 / 2, 467), null, Color.White, 0, new Vector2(image_mirovia_logo.Width / 2, image_mirovia_logo.Height / 2), 1, SpriteEffects.None, 0); //Draws our logo
             
@@ -965,7 +965,7 @@ namespace Hide_and_Scare
             spriteBatch.DrawString(Font, "BACK", new Vector2(128+image_control_back.Width+5, 648-image_control_back.Height/2+2), Color.White, 0, new Vector2(0, Font.MeasureString("0").Y / 2), 0.75f, SpriteEffects.None, 0); //Draws the text for the back button
 
             //If we are in zoom mode, then we need to draw our zoomed image on top of the list and fade it as well
-            if (MIROVIA.Zoom_Timer > 0) spriteBatch.Draw(image_covers[MIROVIA.Image], Vector2.Lerp(new Vector2(1280 / 2, 300), new Vector2(1280 / 2, 360), MIROVIA.Zoom_Timer / MIROVIA.Zoom_Timer_Max), null, Color.White, 0, new Vector2(image_covers[MIROVIA.Image].Width / 2, image_covers[MIROVIA.Image].Height / 2), MathHelper.Lerp(0.3f, 1f, MIROVIA.Zoom_Timer / MIROVIA.Zoom_Timer_Max), SpriteEffects.None, 0); //Draws our current cover image in the center of our display
+            if (MIROVIA.Zoom_Timer > 0) spriteBatch.Draw(image_covers[MIROVIA.Image], Vector2.Lerp(new Vector2(1280 / 2, y), new Vector2(1280 / 2, 360), MIROVIA.Zoom_Timer / MIROVIA.Zoom_Timer_Max), null, Color.White, 0, new Vector2(image_covers[MIROVIA.Image].Width / 2, image_covers[MIROVIA.Image].Height / 2), MathHelper.Lerp(0.3f, 1f, MIROVIA.Zoom_Timer / MIROVIA.Zoom_Timer_Max), SpriteEffects.None, 0); //Draws our current cover image in the center of our display
         }
 
         Texture2D image_contrast;
