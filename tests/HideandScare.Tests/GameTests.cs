@@ -8,7 +8,7 @@ using Xunit;
 
 namespace HideandScare.Tests
 {
-    // One test a job of the game, played through the virtual gamepad
+    // What each screen of the game does, played through the virtual gamepad
     public class GameTests
     {
         static void OnPage(Harness h, int page) //The training shows this page and reads its narration

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace HideandScare.Tests
 {
-    // The rules and branches the jobs rest on
+    // The rules and branches that the screens rest on
     public class RuleTests
     {
         [Fact]
